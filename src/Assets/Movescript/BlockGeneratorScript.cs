@@ -1,0 +1,30 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+[Serializable]
+public class BlockGeneratorScript : MonoBehaviour {
+	public GameObject Block;
+	bool startSpawn;
+	public BlockGeneratorScript() {
+	}
+	public virtual void Main() {
+	}
+	public virtual IEnumerator Start() {
+		yield return new WaitForSeconds(5F);
+		startSpawn = true;
+		StartCoroutine_Auto(Spawn());
+	}
+	public virtual IEnumerator Spawn() {
+		var spawning = true;
+		while (startSpawn == spawning) {
+			var randomBuff = UnityEngine.Random.Range(1, 3);
+			GameObject clone = null;
+			var buffPosition = new Vector3(UnityEngine.Random.Range(-3.5f, 3.5f), 0, 50);
+			clone = (GameObject)Instantiate(Block, buffPosition, Quaternion.identity);
+			clone.name = "Block";
+			yield return new WaitForSeconds(5F);
+		}
+	}
+}

@@ -1,0 +1,76 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+[Serializable]
+public class Enemy12Script : MonoBehaviour {
+	int HP = 600;
+	int Exp = 35;
+	int moveTime;
+	public GameObject EnemyExp;
+	bool grounded;
+	public GameObject Cannon;
+	GameManagerScript GM;
+	public Enemy12Script() {
+	}
+	public virtual void Main() {
+	}
+	public virtual IEnumerator Start() {
+		GM = (GameManagerScript)GameObject.Find("GameManager").GetComponent(typeof(GameManagerScript));
+		yield return new WaitForSeconds(4F);
+		StartCoroutine_Auto(Shoot());
+	}
+	public virtual void FixedUpdate() {
+		++moveTime;
+		if (moveTime >= 100) {
+			int ran = UnityEngine.Random.Range(1, 3);
+			if (ran == 1) {
+				this.rigidbody.AddForce(-400, 0, 0);
+			} else {
+				this.rigidbody.AddForce(400, 0, 0);
+			}
+			moveTime = 0;
+		}
+		this.rigidbody.AddForce(0, 0, -18);
+	}
+	public virtual void Update() {
+		if ((transform.position.z < -5) || (!(transform.position.y >= -5))) {
+			GM.enemySelfKill();
+			Destroy(gameObject);
+		}
+	}
+	public virtual void OnCollisionEnter(Collision col) {
+		if (HP > 0) {
+			if (col.gameObject.name == "Plane") {
+				grounded = true;
+			}
+			if (col.gameObject.name == "Cannon") {
+				HP -= GameManagerScript.playerStaticPower1;
+				CountHP();
+			}
+			if (col.gameObject.name == "Cannon2") {
+				HP -= GameManagerScript.playerStaticPower2;
+				CountHP();
+			}
+		}
+	}
+	public virtual void CountHP() {
+		if (HP <= 0) {
+			Instantiate(EnemyExp, transform.position, Quaternion.identity);
+			GM.enemyDie(Exp);
+			Destroy(gameObject);
+		}
+	}
+	public virtual IEnumerator Shoot() {
+		var stopShooting = false;
+		while ((!stopShooting)) {
+			var ran = UnityEngine.Random.Range(1, 3);
+			if (ran == 1) {
+				var CloneCannon = (GameObject)Instantiate(this.Cannon, transform.position, Quaternion.identity);
+				CloneCannon.name = "EnemyCannon";
+			}
+			yield return new WaitForSeconds(2F);
+		}
+	}
+}
