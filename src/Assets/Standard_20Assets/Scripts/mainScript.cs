@@ -37,6 +37,17 @@ public class MainScript : MonoBehaviour {
 	}
 		
 	public void Update () {	
+		foreach (Touch touch in Input.touches) {
+			if (touch.phase == TouchPhase.Ended && btnNew.HitTest (touch.position)){
+				NewGame ();
+			}
+			if (touch.phase == TouchPhase.Ended && btnContinue.HitTest (touch.position)){
+				ContinueGame ();
+			}
+			if (touch.phase == TouchPhase.Ended && btnHelp.HitTest (touch.position)){
+				toHelp ();
+			}
+		}
 	}
 
 	public void NewGame () {

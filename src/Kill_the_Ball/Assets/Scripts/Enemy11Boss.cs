@@ -75,6 +75,7 @@ public class Enemy11Boss : MonoBehaviour {
 			var ran = UnityEngine.Random.Range(1, 3);
 			if (ran == 1) {
 				var CloneCannon = (GameObject)Instantiate(this.Cannon, transform.position, Quaternion.identity);
+				CloneCannon.name = "EnemyCannon";
 			}
 			yield return new WaitForSeconds(1F);
 		}

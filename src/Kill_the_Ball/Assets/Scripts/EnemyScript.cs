@@ -20,6 +20,7 @@ public class EnemyScript : MonoBehaviour {
 	}
 	public virtual void Update() {
 		if ((transform.position.z < -5) || (!(transform.position.y >= -5))) {
+			GM.enemySelfKill();
 			Destroy(gameObject);
 		}
 		if (!(transform.position.y <= 2)) {

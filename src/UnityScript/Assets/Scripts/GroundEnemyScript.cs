@@ -17,6 +17,7 @@ public class GroundEnemyScript : MonoBehaviour {
 	GM = GameObject.Find("GameManager").GetComponent<GameManagerScript>();
 		
 		yield return new WaitForSeconds(4);
+		StartCoroutine(Shoot());
 	}
 
 	void FixedUpdate () {

@@ -1,0 +1,27 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+[Serializable]
+public class EnemyGeneratorScript : MonoBehaviour {
+	public GameObject Enemy;
+	public int stageSpawn;
+	GameManagerScript GM;
+	public EnemyGeneratorScript() {
+	}
+	public virtual void Main() {
+	}
+	public virtual IEnumerator Start() {
+		GM = (GameManagerScript)GameObject.Find("GameManager").GetComponent(typeof(GameManagerScript));
+		GM.stageTotalSpawn = stageSpawn;
+		while (GM.stageSpawned < stageSpawn) {
+			yield return new WaitForSeconds(3F);
+			GameObject clone = null;
+			var enemyPosition = new Vector3(UnityEngine.Random.Range(-3.5f, 3.5f), 0.5f, 50);
+			clone = (GameObject)Instantiate(Enemy, enemyPosition, Quaternion.identity);
+			clone.name = "Enemy";
+			GM.enemySpawn();
+		}
+	}
+}
