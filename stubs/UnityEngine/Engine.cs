@@ -24,6 +24,7 @@ namespace UnityEngine {
 		}
 
 		public static void Load (string level) {
+			objects.ForEach(o => o.destroyed = true);
 			objects.Clear();
 			routines.Clear();
 			doomed.Clear();

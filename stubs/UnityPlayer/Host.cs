@@ -42,9 +42,10 @@ public static class Host {
 			}
 			float dx = a.Length > 2 ? float.Parse(a[2]) : 0, dy = a.Length > 3 ? float.Parse(a[3]) : 0;
 			if (command == "hold") {
+				var finger = Finger(c, dx, dy, TouchPhase.Began);
 				held = null;
-				Frame(Finger(c, dx, dy, TouchPhase.Began));
-				held = Finger(c, dx, dy, 0).position;
+				Frame(finger);
+				held = finger.position;
 				return;
 			}
 			Frame(Finger(c, 0, 0, TouchPhase.Began));
