@@ -10,13 +10,12 @@ public class Joystick : MonoBehaviour {
 	void Update () {
 		fingerDown = false;
 		position = new Vector2(0, 0);
-		Vector3 centre = transform.position;
-		Rect inset = guiTexture.pixelInset;
+		Rect rect = guiTexture.GetScreenRect();
 		foreach (Touch touch in Input.touches) {
 			if (touch.phase != TouchPhase.Ended && guiTexture.HitTest (touch.position)) {
 				fingerDown = true;
-				position.x = Mathf.Clamp((touch.position.x - centre.x * Screen.width - inset.x) / (inset.width / 2) - 1, -1, 1);
-				position.y = Mathf.Clamp((touch.position.y - centre.y * Screen.height - inset.y) / (inset.height / 2) - 1, -1, 1);
+				position.x = Mathf.Clamp((touch.position.x - rect.x) / (rect.width / 2) - 1, -1, 1);
+				position.y = Mathf.Clamp((touch.position.y - rect.y) / (rect.height / 2) - 1, -1, 1);
 			}
 		}
 	}

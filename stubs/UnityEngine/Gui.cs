@@ -18,10 +18,14 @@ namespace UnityEngine {
 		public Color color = new Color(1, 1, 1, 1);
 		public Rect pixelInset;
 
-		// the rect is transform.position (viewport 0..1) times the screen's size, plus pixelInset
+		// transform.position (viewport 0..1) times the screen's size, plus pixelInset
+		public Rect GetScreenRect () {
+			return new Rect(transform.position.x * Screen.width + pixelInset.x, transform.position.y * Screen.height + pixelInset.y, pixelInset.width, pixelInset.height);
+		}
+
 		public bool HitTest (Vector3 screenPosition) {
-			float x = transform.position.x * Screen.width + pixelInset.x, y = transform.position.y * Screen.height + pixelInset.y;
-			return screenPosition.x >= x && screenPosition.x <= x + pixelInset.width && screenPosition.y >= y && screenPosition.y <= y + pixelInset.height;
+			Rect r = GetScreenRect();
+			return screenPosition.x >= r.x && screenPosition.x <= r.x + r.width && screenPosition.y >= r.y && screenPosition.y <= r.y + r.height;
 		}
 	}
 

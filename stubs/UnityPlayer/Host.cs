@@ -33,10 +33,9 @@ public static class Host {
 			for (int i = (int)Math.Round(seconds / Engine.fixedDeltaTime); i > 0; i--) Frame();
 		} else if (new[] {"tap", "hold", "drag"}.Contains(command) && a.Length >= 2 && a.Length <= 4
 			&& a.Skip(2).All(n => float.TryParse(n, out _)) && (command != "drag" || a.Length == 3)) {
-			var t = GameObject.Find(a[1])?.GetComponent<GUITexture>();
-			var c = t == null ? new Vector2() : new Vector2(t.transform.position.x * Screen.width + t.pixelInset.x + t.pixelInset.width / 2,
-				t.transform.position.y * Screen.height + t.pixelInset.y + t.pixelInset.height / 2);
-			if (t == null || c.x < 0 || c.x > Screen.width || c.y < 0 || c.y > Screen.height) {
+			var r = GameObject.Find(a[1])?.GetComponent<GUITexture>()?.GetScreenRect();
+			var c = r == null ? new Vector2() : new Vector2(r.Value.x + r.Value.width / 2, r.Value.y + r.Value.height / 2);
+			if (r == null || c.x < 0 || c.x > Screen.width || c.y < 0 || c.y > Screen.height) {
 				Console.WriteLine("no " + a[1] + " on the screen");
 				return;
 			}
