@@ -23,8 +23,7 @@ public class EnemyTests {
 		Play.Put("Cannon2", enemy.transform.position, typeof(Rigidbody));
 		Play.Do("wait 0.02");
 		Assert.Equal(300 - 33 - 99, hp.GetValue(script));
-		Play.Put("Cannon2", enemy.transform.position, typeof(Rigidbody));
-		Play.Put("Cannon2", enemy.transform.position, typeof(Rigidbody));
+		for (int i = 0; i < 3; i++) Play.Put("Cannon2", enemy.transform.position, typeof(Rigidbody));
 		Play.Do("wait 0.04");
 		Assert.False(enemy);
 		Assert.NotNull(GameObject.Find("EnemyExp(Clone)"));
@@ -43,6 +42,9 @@ public class EnemyTests {
 			Play.Do("wait 8");
 		}
 		Assert.Equal(13, kinds.Count);
+		Play.NewStage(12);	// Enemy19Script rises and sinks slowly enough to start shooting
+		Play.Do("wait 8");
+		Assert.Equal((true, 0f), ((bool)GameObject.Find("Enemy"), Play.GM.stageSelfKills));
 	}
 
 	[Fact]

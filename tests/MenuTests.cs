@@ -34,8 +34,8 @@ public class MenuTests {
 	[Fact]
 	public void OnlyUnlockedStagesLoadAndTheStagesDragWithinBounds () {
 		Play.Start();
-		Play.Do("tap btnNew", "tap 2");
-		Assert.Equal("StageSelection", Play.Level);
+		Play.Do("tap btnNew", "tap 2", "drag Background -100");
+		Assert.Equal(("StageSelection", 0.2f), (Play.Level, GameObject.Find("StageGroup").transform.position.x));
 		Play.Do("tap 1");
 		Assert.Equal(("Stage1", 1), (Play.Level, PlayerPrefs.GetInt("playerStage")));
 

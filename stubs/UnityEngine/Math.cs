@@ -33,6 +33,7 @@ namespace UnityEngine {
 
 	public static class Mathf {
 		public static float Round (float f) => (float)System.Math.Round(f);
+		public static int Max (int a, int b) => System.Math.Max(a, b);
 		public static float Exp (float power) => (float)System.Math.Exp(power);
 		public static float Clamp (float value, float min, float max) => System.Math.Clamp(value, min, max);
 	}

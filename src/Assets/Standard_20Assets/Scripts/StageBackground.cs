@@ -17,7 +17,7 @@ public class StageBackground : MonoBehaviour {
 	}
 
 	public void Start () {
-		MaxX = (StageSelectionScript.playerStageUnlock / 3 - 1) * 0.2f;
+		MaxX = Mathf.Max(StageSelectionScript.playerStageUnlock / 3 - 1, 0) * 0.2f;
 		MaxX = -MaxX + 0.2f;
 		print (StageSelectionScript.playerStageUnlock +"/"+ MaxX);
 	}

@@ -33,6 +33,7 @@ public class EnemyScript : MonoBehaviour {
 		if (col.gameObject.name == "Enemy") {
 			Physics.IgnoreCollision(col.collider, this.collider);
 		}
+		if (HP <= 0) return;
 		if (col.gameObject.name == "Cannon") {
 			HP -= GameManagerScript.playerStaticPower1;
 		}

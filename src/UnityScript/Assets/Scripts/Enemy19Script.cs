@@ -20,7 +20,7 @@ public class Enemy19Script : MonoBehaviour {
 	}
 
 	void FixedUpdate () {
-		moveTime += 0.1f;
+		moveTime += 0.1f * Time.deltaTime;
 		transform.position = new Vector3(0, 3.48f - Mathf.Exp(moveTime) - Mathf.Exp(-moveTime), 34.19f);//根据双曲线方程，实现移动效果
 	}
 	
