@@ -8,7 +8,7 @@ namespace UnityEngine {
 		public virtual string name { get; set; }
 		internal virtual bool alive => true;
 
-		// false for null and for destroyed objects, as CameraScript's (bool)this.target expects
+		// false for null and for destroyed objects, as CameraScript's if (this.target) expects
 		public static implicit operator bool (Object o) => (object)o != null && o.alive;
 
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) {

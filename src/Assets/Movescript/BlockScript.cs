@@ -10,8 +10,8 @@ public class BlockScript : MonoBehaviour {
 	public virtual void Start() {
 	}
 	public virtual void Update() {
-		transform.Translate(0, 0, (-Time.deltaTime) * 20);
-		if ((!(transform.position.z >= -5))) {
+		transform.Translate(0, 0, -Time.deltaTime * 20);
+		if (transform.position.z < -5) {
 			Destroy(gameObject);
 		}
 	}

@@ -11,15 +11,15 @@ public class BuffScript : MonoBehaviour {
 		if (col.gameObject.name == "Player") {
 			Destroy(gameObject);
 		}
-		if ((col.gameObject.name == "Enemy") || (col.gameObject.name == "Enemy2")) {
+		if (col.gameObject.name == "Enemy" || col.gameObject.name == "Enemy2") {
 			Physics.IgnoreCollision(col.collider, this.collider);
 		}
 	}
 	public virtual void Start() {
 	}
 	public virtual void Update() {
-		transform.Translate(0, 0, (-Time.deltaTime) * 20);
-		if ((!(transform.position.z >= -5))) {
+		transform.Translate(0, 0, -Time.deltaTime * 20);
+		if (transform.position.z < -5) {
 			Destroy(gameObject);
 		}
 	}

@@ -24,7 +24,7 @@ public class Enemy10Script : MonoBehaviour {
 		this.rigidbody.AddForce(0, 0, -15);
 	}
 	public virtual void Update() {
-		if ((transform.position.z < -5) || (!(transform.position.y >= -5))) {
+		if (transform.position.z < -5 || transform.position.y < -5) {
 			GM.enemySelfKill();
 			Destroy(gameObject);
 		}
@@ -53,7 +53,7 @@ public class Enemy10Script : MonoBehaviour {
 	}
 	public virtual IEnumerator Shoot() {
 		var stopShooting = false;
-		while ((!stopShooting)) {
+		while (!stopShooting) {
 			var ran = UnityEngine.Random.Range(1, 3);
 			if (ran == 1) {
 				var CloneCannon = (GameObject)Instantiate(this.Cannon, transform.position, Quaternion.identity);

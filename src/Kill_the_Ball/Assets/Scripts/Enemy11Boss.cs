@@ -42,7 +42,7 @@ public class Enemy11Boss : MonoBehaviour {
 		}
 	}
 	public virtual void Update() {
-		if ((transform.position.z < -5) || (!(transform.position.y >= -5))) {
+		if (transform.position.z < -5 || transform.position.y < -5) {
 			GM.enemySelfKill();
 			Destroy(gameObject);
 		}
@@ -71,7 +71,7 @@ public class Enemy11Boss : MonoBehaviour {
 	}
 	public virtual IEnumerator Shoot() {
 		var stopShooting = false;
-		while ((!stopShooting)) {
+		while (!stopShooting) {
 			var ran = UnityEngine.Random.Range(1, 3);
 			if (ran == 1) {
 				var CloneCannon = (GameObject)Instantiate(this.Cannon, transform.position, Quaternion.identity);

@@ -32,7 +32,7 @@ public class Enemy11Script : MonoBehaviour {
 		this.rigidbody.AddForce(0, 0, -15);
 	}
 	public virtual void Update() {
-		if ((transform.position.z < -5) || (!(transform.position.y >= -5))) {
+		if (transform.position.z < -5 || transform.position.y < -5) {
 			GM.enemySelfKill();
 			Destroy(gameObject);
 		}
@@ -61,7 +61,7 @@ public class Enemy11Script : MonoBehaviour {
 	}
 	public virtual IEnumerator Shoot() {
 		var stopShooting = false;
-		while ((!stopShooting)) {
+		while (!stopShooting) {
 			var ran = UnityEngine.Random.Range(1, 3);
 			if (ran == 1) {
 				var CloneCannon = (GameObject)Instantiate(this.Cannon, transform.position, Quaternion.identity);

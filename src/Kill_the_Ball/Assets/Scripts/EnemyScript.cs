@@ -19,11 +19,11 @@ public class EnemyScript : MonoBehaviour {
 		this.rigidbody.AddForce(0, 0, -speed);
 	}
 	public virtual void Update() {
-		if ((transform.position.z < -5) || (!(transform.position.y >= -5))) {
+		if (transform.position.z < -5 || transform.position.y < -5) {
 			GM.enemySelfKill();
 			Destroy(gameObject);
 		}
-		if (!(transform.position.y <= 2)) {
+		if (transform.position.y > 2) {
 			Vector3 position = transform.position;
 			position.y = 2;
 			transform.position = position;

@@ -15,7 +15,7 @@ public class CameraScript : MonoBehaviour {
 		ty = target.position.y;
 	}
 	public virtual void Update() {
-		if ((bool)this.target) {
+		if (this.target) {
 			float dy = target.position.y - ty;
 			float ny = oy + dy;
 			Vector3 position = this.transform.position;
