@@ -13,7 +13,7 @@ public class EnemyGeneratorScript : MonoBehaviour {
 	public virtual void Main() {
 	}
 	public virtual IEnumerator Start() {
-		GM = (GameManagerScript)GameObject.Find("GameManager").GetComponent(typeof(GameManagerScript));
+		GM = GameObject.Find("GameManager").GetComponent<GameManagerScript>();
 		GM.stageTotalSpawn = stageSpawn;
 		while (GM.stageSpawned < stageSpawn) {
 			yield return new WaitForSeconds(3F);

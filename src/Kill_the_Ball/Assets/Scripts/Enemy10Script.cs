@@ -16,7 +16,7 @@ public class Enemy10Script : MonoBehaviour {
 	public virtual void Main() {
 	}
 	public virtual IEnumerator Start() {
-		GM = (GameManagerScript)GameObject.Find("GameManager").GetComponent(typeof(GameManagerScript));
+		GM = GameObject.Find("GameManager").GetComponent<GameManagerScript>();
 		yield return new WaitForSeconds(4F);
 		StartCoroutine_Auto(Shoot());
 	}

@@ -17,7 +17,7 @@ public class Enemy11Boss : MonoBehaviour {
 	public virtual void Main() {
 	}
 	public virtual IEnumerator Start() {
-		GM = (GameManagerScript)GameObject.Find("GameManager").GetComponent(typeof(GameManagerScript));
+		GM = GameObject.Find("GameManager").GetComponent<GameManagerScript>();
 		targetZ = UnityEngine.Random.Range(11, 17);
 		yield return new WaitForSeconds(3F);
 		StartCoroutine_Auto(Shoot());

@@ -13,7 +13,7 @@ public class EnemyScript : MonoBehaviour {
 	public virtual void Main() {
 	}
 	public virtual void Start() {
-		GM = (GameManagerScript)GameObject.Find("GameManager").GetComponent(typeof(GameManagerScript));
+		GM = GameObject.Find("GameManager").GetComponent<GameManagerScript>();
 	}
 	public virtual void FixedUpdate() {
 		this.rigidbody.AddForce(0, 0, -speed);
