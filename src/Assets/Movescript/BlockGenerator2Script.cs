@@ -17,12 +17,9 @@ public class BlockGenerator2Script : MonoBehaviour {
 		StartCoroutine_Auto(Spawn());
 	}
 	public virtual IEnumerator Spawn() {
-		var spawning = true;
-		while (startSpawn == spawning) {
-			var randomBuff = UnityEngine.Random.Range(1, 3);
-			GameObject clone = null;
-			var buffPosition = new Vector3(UnityEngine.Random.Range(-3.5f, 3.5f), 0.5f, 50);
-			clone = (GameObject)Instantiate(Block, buffPosition, Quaternion.identity);
+		while (startSpawn) {
+			var blockPosition = new Vector3(UnityEngine.Random.Range(-3.5f, 3.5f), 0.5f, 50);
+			GameObject clone = (GameObject)Instantiate(Block, blockPosition, Quaternion.identity);
 			clone.name = "Block";
 			yield return new WaitForSeconds(4F);
 		}

@@ -18,17 +18,16 @@ public class BuffGeneratorScript : MonoBehaviour {
 		StartCoroutine_Auto(Spawn());
 	}
 	public virtual IEnumerator Spawn() {
-		var spawning = true;
-		while (startSpawn == spawning) {
+		while (startSpawn) {
 			var randomBuff = UnityEngine.Random.Range(1, 4);
-			GameObject buff1 = null;
+			GameObject buff = null;
 			var buffPosition = new Vector3(UnityEngine.Random.Range(-3.5f, 3.5f), 0, 50);
 			if (randomBuff == 1) {
-				buff1 = (GameObject)Instantiate(BuffHP, buffPosition, Quaternion.identity);
-				buff1.name = "BuffHP";
+				buff = (GameObject)Instantiate(BuffHP, buffPosition, Quaternion.identity);
+				buff.name = "BuffHP";
 			} else if (randomBuff == 2) {
-				buff1 = (GameObject)Instantiate(BuffMissile, buffPosition, Quaternion.identity);
-				buff1.name = "BuffMissile";
+				buff = (GameObject)Instantiate(BuffMissile, buffPosition, Quaternion.identity);
+				buff.name = "BuffMissile";
 			}
 			yield return new WaitForSeconds(5F);
 		}

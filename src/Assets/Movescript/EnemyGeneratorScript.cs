@@ -17,9 +17,8 @@ public class EnemyGeneratorScript : MonoBehaviour {
 		GM.stageTotalSpawn = stageSpawn;
 		while (GM.stageSpawned < stageSpawn) {
 			yield return new WaitForSeconds(3F);
-			GameObject clone = null;
 			var enemyPosition = new Vector3(UnityEngine.Random.Range(-3.5f, 3.5f), 0.5f, 50);
-			clone = (GameObject)Instantiate(Enemy, enemyPosition, Quaternion.identity);
+			GameObject clone = (GameObject)Instantiate(Enemy, enemyPosition, Quaternion.identity);
 			clone.name = "Enemy";
 			GM.enemySpawn();
 		}
