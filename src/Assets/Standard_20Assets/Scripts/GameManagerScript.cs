@@ -121,7 +121,7 @@ public class GameManagerScript : MonoBehaviour {
 		playerStaticPower1 = playerLVL*3+30;
 		playerStaticPower2 = playerStaticPower1 * 3;
 		playerStaticSpeed = playerLVL/6+5;
-		if (playerStaticSpeed <= 10){} else playerStaticSpeed = 10;
+		if (playerStaticSpeed > 10) playerStaticSpeed = 10;
 		playerStaticJump = playerLVL*10+650;
 		if (playerStaticJump > 1000)playerStaticJump = 1000;
 		playerExpNeeded = playerLVL*30+70;
@@ -164,7 +164,6 @@ public class GameManagerScript : MonoBehaviour {
 	}
 
 	public void Update (){
-		var T = true;
 		//display victory
 		if (menuVictoryDisplay == false && stageKills + stageSelfKills >= stageTotalSpawn) {
 			menuVictoryDisplay = true;
@@ -173,11 +172,8 @@ public class GameManagerScript : MonoBehaviour {
 			DisplayVictory();
 		}
 
-		float Der;
-
 		if (timeStop == false && PlayerIsDie == false){
-			Der = moveJoystick.position.x;
-			Player.GetComponent<PlayerScript>().Move(Der);
+			Player.GetComponent<PlayerScript>().Move(moveJoystick.position.x);
 		}
 
 		if (timeStop == false && PlayerIsDie == false){
@@ -202,7 +198,7 @@ public class GameManagerScript : MonoBehaviour {
 				DisplayMenu();
 			}
 
-			if (menuDisplay == T) {
+			if (menuDisplay == true) {
 				if (touch.phase == TouchPhase.Ended && btnRestart.HitTest (touch.position)) {
 					Restart();
 				}
@@ -219,7 +215,7 @@ public class GameManagerScript : MonoBehaviour {
 					About();
 				}
 			}
-			if (menuGameOverDisplay == T) {
+			if (menuGameOverDisplay == true) {
 				if (touch.phase == TouchPhase.Ended && btnRestartOver.HitTest (touch.position)) {
 					Restart();
 				}
@@ -227,14 +223,14 @@ public class GameManagerScript : MonoBehaviour {
 					ToStageSelection();
 				}
 			}
-			if (menuVictoryDisplay == T) {
+			if (menuVictoryDisplay == true) {
 				if (touch.phase == TouchPhase.Ended && btnRestartVictory.HitTest (touch.position)) {
 					Restart();
 				}
 				if (touch.phase == TouchPhase.Ended && btnToMenuVictory.HitTest (touch.position)) {
 					ToStageSelection();
 				}
-				if (touch.phase == TouchPhase.Ended && (btnNextVictory.enabled == T) && btnNextVictory.HitTest (touch.position)) {
+				if (touch.phase == TouchPhase.Ended && (btnNextVictory.enabled == true) && btnNextVictory.HitTest (touch.position)) {
 					NextStage();
 				}
 			}
