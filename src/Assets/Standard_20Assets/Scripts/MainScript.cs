@@ -78,7 +78,7 @@ public class MainScript : MonoBehaviour {
 	public void GameSave(){
 		PlayerPrefs.SetInt("playerScore", playerScore);
 		PlayerPrefs.SetInt("playerLVL", playerLVL);
-		PlayerPrefs.SetInt("playerEXP", 0);
+		PlayerPrefs.SetInt("playerEXP", playerExp);
 		PlayerPrefs.SetInt("playerStageUnlock", playerStageUnlock);
 		PlayerPrefs.SetInt("playerSound", playerSound);
 		PlayerPrefs.Save();
