@@ -25,10 +25,10 @@ public class Enemy11Boss : MonoBehaviour {
 		targetZ = -99;
 	}
 	public virtual void FixedUpdate() {
-		int s;
+		int ran;
 		if (grounded == true) {
-			s = UnityEngine.Random.Range(1, 40);
-			if (s == 1) {
+			ran = UnityEngine.Random.Range(1, 40);
+			if (ran == 1) {
 				this.rigidbody.AddForce(Vector3.up * 200);
 				grounded = false;
 			}

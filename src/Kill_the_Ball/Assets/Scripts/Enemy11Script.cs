@@ -21,10 +21,10 @@ public class Enemy11Script : MonoBehaviour {
 		StartCoroutine_Auto(Shoot());
 	}
 	public virtual void FixedUpdate() {
-		int s;
+		int ran;
 		if (grounded == true) {
-			s = UnityEngine.Random.Range(1, 40);
-			if (s == 1) {
+			ran = UnityEngine.Random.Range(1, 40);
+			if (ran == 1) {
 				this.rigidbody.AddForce(Vector3.up * 200);
 				grounded = false;
 			}

@@ -26,8 +26,8 @@ public class Enemy16Script : MonoBehaviour {
 		moveTime++;
 		if(moveTime >= 100)
 		{
-			int a = Random.Range(1,3);//1向左移动，2向右移动
-			if(a == 1) GetComponent<Rigidbody>().AddForce(-400, 0, 0);//向左移动
+			int ran = Random.Range(1,3);//1向左移动，2向右移动
+			if(ran == 1) GetComponent<Rigidbody>().AddForce(-400, 0, 0);//向左移动
 			else GetComponent<Rigidbody>().AddForce(400, 0, 0);//向右移动
 			moveTime = 0;
 		}
