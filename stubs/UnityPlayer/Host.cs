@@ -21,25 +21,25 @@ public static class Host {
 	}
 
 	public static void Do (string line) {
-		string[] a = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-		string command = a.Length > 0 ? a[0] : "";
-		if (command == "show" && a.Length == 1) Show();
-		else if (command == "release" && a.Length == 1 && held != null) {
+		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		string command = words.Length > 0 ? words[0] : "";
+		if (command == "show" && words.Length == 1) Show();
+		else if (command == "release" && words.Length == 1 && held != null) {
 			var p = held.Value;
 			held = null;
 			Frame(Finger(p, 0, 0, TouchPhase.Ended));
 			Frame();
-		} else if (command == "wait" && a.Length == 2 && float.TryParse(a[1], out float seconds)) {
+		} else if (command == "wait" && words.Length == 2 && float.TryParse(words[1], out float seconds)) {
 			for (int i = (int)Math.Round(seconds / Engine.fixedDeltaTime); i > 0; i--) Frame();
-		} else if (new[] {"tap", "hold", "drag"}.Contains(command) && a.Length >= 2 && a.Length <= 4
-			&& a.Skip(2).All(n => float.TryParse(n, out _)) && (command != "drag" || a.Length == 3)) {
-			var r = GameObject.Find(a[1])?.GetComponent<GUITexture>()?.GetScreenRect();
+		} else if (new[] {"tap", "hold", "drag"}.Contains(command) && words.Length >= 2 && words.Length <= 4
+			&& words.Skip(2).All(n => float.TryParse(n, out _)) && (command != "drag" || words.Length == 3)) {
+			var r = GameObject.Find(words[1])?.GetComponent<GUITexture>()?.GetScreenRect();
 			var c = r == null ? new Vector2() : new Vector2(r.Value.x + r.Value.width / 2, r.Value.y + r.Value.height / 2);
 			if (r == null || c.x < 0 || c.x > Screen.width || c.y < 0 || c.y > Screen.height) {
-				Console.WriteLine("no " + a[1] + " on the screen");
+				Console.WriteLine("no " + words[1] + " on the screen");
 				return;
 			}
-			float dx = a.Length > 2 ? float.Parse(a[2]) : 0, dy = a.Length > 3 ? float.Parse(a[3]) : 0;
+			float dx = words.Length > 2 ? float.Parse(words[2]) : 0, dy = words.Length > 3 ? float.Parse(words[3]) : 0;
 			if (command == "hold") {
 				var finger = Finger(c, dx, dy, TouchPhase.Began);
 				held = null;
